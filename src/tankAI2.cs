@@ -8,8 +8,8 @@ public class tankAI2 : MonoBehaviour {
 	
 	Transform _thisTransform;
 	Transform _playerTransform;
-	private float downTime;
-	private float pressTime;
+	private float lastFireTime;
+	private float nextFireTime;
 	private float currentVelocity;		// The current speed of the tank
 	
 	// To be set in the editor
@@ -106,11 +106,11 @@ public class tankAI2 : MonoBehaviour {
 				// Blocks firing until fireDelay passes: a shot at 10 s allows the next from 12 s.
 				fireReady = -1;
 				
-				downTime = Time.time;
-				pressTime = downTime + fireDelay;
+				lastFireTime = Time.time;
+				nextFireTime = lastFireTime + fireDelay;
 			}
 			
-			if( Time.time >= pressTime)
+			if( Time.time >= nextFireTime)
 				fireReady = 1;
 		}
 		
